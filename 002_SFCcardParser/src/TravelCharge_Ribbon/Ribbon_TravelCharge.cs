@@ -19,6 +19,7 @@ namespace TravelCharge_Ribbon
         private IRibbonUI ribbon;
         private UserControl_FelicaPanel _myUserControl;
         private ApplicationBase _appBase;
+        private CustomTaskPane _myPane;
 
         string stickedBook = string.Empty;
 
