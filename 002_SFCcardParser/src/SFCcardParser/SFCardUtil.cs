@@ -640,7 +640,7 @@ namespace SFCcardParser
                 string filename = eachFile.Name.Replace(".xml", "");
                 if (IsValidUID(filename) == true)
                 {
-                    string filepath = folderPath + "\\" + filename + ".xml";
+                    string filepath = Path.Combine(folderPath, filename + ".xml");
                     if (File.Exists(filepath) == false)
                     {
                         break;

@@ -165,25 +165,25 @@ namespace SFCcardParser
             {
                 var task0 = Task.Run(() =>
                 {
-                    SerializeUtil.Serialize<AreaStations>(savePath + "\\" + _stationAreacode0, areaStation0);
+                    SerializeUtil.Serialize<AreaStations>(Path.Combine(savePath, _stationAreacode0), areaStation0);
                     saveRes[0] = true;
                 });
 
                 var task1 = Task.Run(() =>
                 {
-                    SerializeUtil.Serialize<AreaStations>(savePath + "\\" + _stationAreacode1, areaStation1);
+                    SerializeUtil.Serialize<AreaStations>(Path.Combine(savePath, _stationAreacode1), areaStation1);
                     saveRes[1] = true;
                 });
 
                 var task2 = Task.Run(() =>
                 {
-                    SerializeUtil.Serialize<AreaStations>(savePath + "\\" + _stationAreacode2, areaStation2);
+                    SerializeUtil.Serialize<AreaStations>(Path.Combine(savePath, _stationAreacode2), areaStation2);
                     saveRes[2] = true;
                 });
 
                 var task3 = Task.Run(() =>
                 {
-                    SerializeUtil.Serialize<AreaStations>(savePath + "\\" + _stationAreacode3, areaStation3);
+                    SerializeUtil.Serialize<AreaStations>(Path.Combine(savePath, _stationAreacode3), areaStation3);
                     saveRes[3] = true;
                 });
 
@@ -236,22 +236,22 @@ namespace SFCcardParser
 
             try
             {
-                if (!File.Exists(loadPath + "\\" + _stationAreacode0))
+                if (!File.Exists(Path.Combine(loadPath, _stationAreacode0)))
                 {
                     return new Tuple<bool, StationsData>(false, null);
                 }
 
-                if (!File.Exists(loadPath + "\\" + _stationAreacode1))
+                if (!File.Exists(Path.Combine(loadPath, _stationAreacode1)))
                 {
                     return new Tuple<bool, StationsData>(false, null);
                 }
 
 
-                if (!File.Exists(loadPath + "\\" + _stationAreacode2))
+                if (!File.Exists(Path.Combine(loadPath, _stationAreacode2)))
                 {
                     return new Tuple<bool, StationsData>(false, null);
                 }
-                if (!File.Exists(loadPath + "\\" + _stationAreacode3))
+                if (!File.Exists(Path.Combine(loadPath, _stationAreacode3)))
                 {
                     return new Tuple<bool, StationsData>(false, null);
                 }
@@ -269,7 +269,7 @@ namespace SFCcardParser
                 // parallel writes do not overlap.
                 var task0 = Task.Run(() =>
      {
-         stations.Area0 = Deserialize<AreaStations>(loadPath + "\\" + _stationAreacode0);
+         stations.Area0 = Deserialize<AreaStations>(Path.Combine(loadPath, _stationAreacode0));
 
          if (stations.Area0 != null)
              loadRes[0] = true;
@@ -279,7 +279,7 @@ namespace SFCcardParser
 
                 var task1 = Task.Run(() =>
                 {
-                    stations.Area1 = Deserialize<AreaStations>(loadPath + "\\" + _stationAreacode1);
+                    stations.Area1 = Deserialize<AreaStations>(Path.Combine(loadPath, _stationAreacode1));
 
                     if (stations.Area1 != null)
                         loadRes[1] = true;
@@ -289,7 +289,7 @@ namespace SFCcardParser
 
                 var task2 = Task.Run(() =>
                 {
-                    stations.Area2 = Deserialize<AreaStations>(loadPath + "\\" + _stationAreacode2);
+                    stations.Area2 = Deserialize<AreaStations>(Path.Combine(loadPath, _stationAreacode2));
 
                     if (stations.Area2 != null)
                         loadRes[2] = true;
@@ -299,7 +299,7 @@ namespace SFCcardParser
 
                 var task3 = Task.Run(() =>
                 {
-                    stations.Area3 = Deserialize<AreaStations>(loadPath + "\\" + _stationAreacode3);
+                    stations.Area3 = Deserialize<AreaStations>(Path.Combine(loadPath, _stationAreacode3));
 
                     if (stations.Area3 != null)
                         loadRes[3] = true;
@@ -343,24 +343,24 @@ namespace SFCcardParser
         {
             try
             {
-                if (File.Exists(loadPath + "\\" + _stationAreacode0))
+                if (File.Exists(Path.Combine(loadPath, _stationAreacode0)))
                 {
-                    File.Delete(loadPath + "\\" + _stationAreacode0);
+                    File.Delete(Path.Combine(loadPath, _stationAreacode0));
                 }
 
-                if (File.Exists(loadPath + "\\" + _stationAreacode1))
+                if (File.Exists(Path.Combine(loadPath, _stationAreacode1)))
                 {
-                    File.Delete(loadPath + "\\" + _stationAreacode1);
+                    File.Delete(Path.Combine(loadPath, _stationAreacode1));
                 }
 
-                if (File.Exists(loadPath + "\\" + _stationAreacode2))
+                if (File.Exists(Path.Combine(loadPath, _stationAreacode2)))
                 {
-                    File.Delete(loadPath + "\\" + _stationAreacode2);
+                    File.Delete(Path.Combine(loadPath, _stationAreacode2));
                 }
 
-                if (File.Exists(loadPath + "\\" + _stationAreacode3))
+                if (File.Exists(Path.Combine(loadPath, _stationAreacode3)))
                 {
-                    File.Delete(loadPath + "\\" + _stationAreacode3);
+                    File.Delete(Path.Combine(loadPath, _stationAreacode3));
                 }
             }
             catch (Exception e)

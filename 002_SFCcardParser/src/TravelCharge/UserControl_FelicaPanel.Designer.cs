@@ -187,6 +187,8 @@ namespace TravelCharge
             this.dataGridViewForCardData_OnHistoryTab.TabIndex = 12;
             this.dataGridViewForCardData_OnHistoryTab.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewForCardData_OnHistoryTab_CellClick);
             this.dataGridViewForCardData_OnHistoryTab.CellContextMenuStripNeeded += new System.Windows.Forms.DataGridViewCellContextMenuStripNeededEventHandler(this.dataGridViewForCardData_OnHistoryTab_CellContextMenuStripNeeded);
+            this.dataGridViewForCardData_OnHistoryTab.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewForCardData_OnHistoryTab_CellValueChanged);
+            this.dataGridViewForCardData_OnHistoryTab.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridViewForCardData_OnHistoryTab_CurrentCellDirtyStateChanged);
             // 
             // tableLayoutPanel_OnHistoryTab
             // 

@@ -338,7 +338,7 @@ namespace TravelCharge
             try
             {
                 // If reading fails, _setting keeps the default model created with the field.
-                string xmlPath = saveFilePathSetting + @"\setting.xml";
+                string xmlPath = Path.Combine(saveFilePathSetting, "setting.xml");
                 _setting = SFCcardParser.SerializeUtil.Deserialize<FelicaPanelSettingModel>(xmlPath);
             }
             catch (Exception ex)
@@ -357,7 +357,7 @@ namespace TravelCharge
             try
             {
                 //設定情報を保存
-                string xmlPath = saveFilePathSetting + @"\setting.xml";
+                string xmlPath = Path.Combine(saveFilePathSetting, "setting.xml");
                 // Changes made on the setting tab live only in _setting until this write.
                 SerializeUtil.Serialize<FelicaPanelSettingModel>(xmlPath, _setting);
             }
@@ -387,7 +387,7 @@ namespace TravelCharge
                 foreach (var item in fileNames)
                 {
                     //XMLデシリアライズ
-                    string xmlPath = folderPath + @"\" + item + ".xml";
+                    string xmlPath = Path.Combine(folderPath, item + ".xml");
                     CardHistory cardHistory = SFCcardParser.SerializeUtil.Deserialize<CardHistory>(xmlPath);
 
                     // Dictionary.Add throws on a repeated key. The catch then ends the loop and
@@ -552,7 +552,10 @@ namespace TravelCharge
                     foreach (var item2 in _cardsData[_curCardID].HistoryList)
                     {
                         //何も足りない情報はないので推定利用駅はtrueをいれる
-                        _listHistory_TEMP.Add(new HistoryInOutStation(SFCardUtil.GetBytes_ByParsing(item2.RawDataForSave_DashType), true));
+                        var histFromFile = new HistoryInOutStation(SFCardUtil.GetBytes_ByParsing(item2.RawDataForSave_DashType), true);
+                        histFromFile.AdditionalUserData.Application = item2.Application;
+                        histFromFile.AdditionalUserData.Private = item2.Private;
+                        _listHistory_TEMP.Add(histFromFile);
 
                     }
 
@@ -618,7 +621,7 @@ namespace TravelCharge
                 if (_cardsData.ContainsKey(item.Text))
                 {
                     //ファイル作成
-                    string pathTemp = saveFilePathCardData + @"\" + item.Text + ".xml";
+                    string pathTemp = Path.Combine(saveFilePathCardData, item.Text + ".xml");
 
                     // TextChanged fires on every edit, so each accepted keystroke rewrites the
                     // card's whole XML file with the new nickname.
@@ -663,7 +666,7 @@ namespace TravelCharge
             {
                 // File.Delete does not throw for a missing file, so a card without a file is still
                 // removed from memory and from the list. An I/O error skips both removals.
-                System.IO.File.Delete(saveFilePathCardData + @"\" + item.Text + ".xml");
+                System.IO.File.Delete(Path.Combine(saveFilePathCardData, item.Text + ".xml"));
                 SetTextToLog(textBoxForLog_OnLogTab, "過去データの削除に成功しました。  カードUID: " + item.Text);
 
                 //ファイル削除と同時に、オンメモリのデータも削除する
@@ -1669,7 +1672,10 @@ namespace TravelCharge
                         foreach (var item in _cardsData[_curCardID].HistoryList)
                         {
                             //何も足りない情報はないので推定利用駅はtrueをいれる
-                            _listHistoryFromFile.Add(new HistoryInOutStation(SFCardUtil.GetBytes_ByParsing(item.RawDataForSave_DashType), true));
+                            var histFromFile = new HistoryInOutStation(SFCardUtil.GetBytes_ByParsing(item.RawDataForSave_DashType), true);
+                            histFromFile.AdditionalUserData.Application = item.Application;
+                            histFromFile.AdditionalUserData.Private = item.Private;
+                            _listHistoryFromFile.Add(histFromFile);
 
                         }
 
@@ -1731,7 +1737,7 @@ namespace TravelCharge
                     CardHistory cardHistory = new CardHistory();
                     if (cardHistory.GetCardHistoryForSave(string.Empty, _curCardName, _curCardID, _listHistory))
                     {
-                        var savePathTemp = saveFilePathCardData + @"\" + _curCardID + ".xml";
+                        var savePathTemp = Path.Combine(saveFilePathCardData, _curCardID + ".xml");
                         // This overwrites the card's existing file, if any, with the current list.
                         SerializeUtil.Serialize<CardHistory>(savePathTemp, cardHistory);
 
@@ -2021,7 +2027,7 @@ namespace TravelCharge
                     // This is the same folder and name pattern that LoadCardDataDict reads at
                     // start-up. The file name stem is the card ID and becomes the dictionary key,
                     // so the ID format must stay the same between save and load.
-                    var savePathTemp = saveFilePathCardData + @"\" + _curCardID + ".xml";
+                    var savePathTemp = Path.Combine(saveFilePathCardData, _curCardID + ".xml");
                     SerializeUtil.Serialize<CardHistory>(savePathTemp, cardHistory);
 
                     SetTextToLog_NoInvoke(textBoxForLog_OnLogTab, savePathTemp + "にてファイルを保存しました。");
@@ -2090,7 +2096,7 @@ namespace TravelCharge
                 CardHistory cardHistory = new CardHistory();
                 if (cardHistory.GetCardHistoryForSave(string.Empty, _curCardName, _curCardID, _listHistory))
                 {
-                    var savePathTemp = saveFilePathCardData + @"\" + _curCardID + ".xml";
+                    var savePathTemp = Path.Combine(saveFilePathCardData, _curCardID + ".xml");
                     SerializeUtil.Serialize<CardHistory>(savePathTemp, cardHistory);
 
                     SetTextToLog_NoInvoke(textBoxForLog_OnLogTab, savePathTemp + "にてファイルを保存しました。");
@@ -2146,7 +2152,7 @@ namespace TravelCharge
                 CardHistory cardHistory = new CardHistory();
                 if (cardHistory.GetCardHistoryForSave(string.Empty, _curCardName, _curCardID, _listHistory))
                 {
-                    var savePathTemp = saveFilePathCardData + @"\" + _curCardID + ".xml";
+                    var savePathTemp = Path.Combine(saveFilePathCardData, _curCardID + ".xml");
                     SerializeUtil.Serialize<CardHistory>(savePathTemp, cardHistory);
 
                     SetTextToLog_NoInvoke(textBoxForLog_OnLogTab, savePathTemp + "にてファイルを保存しました。");
