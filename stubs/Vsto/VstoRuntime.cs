@@ -40,8 +40,9 @@ namespace Microsoft.Office.Tools
             return null;
         }
 
-        /// <summary>The host loads the add-in: it is initialized and asked for its ribbon, before Startup.</summary>
-        public IRibbonExtensibility Load()
+        /// <summary>The host loads the add-in: it is initialized and asked for its ribbon, before Startup.
+        /// The ribbon is typed object: another assembly can't name the add-in's embedded interface.</summary>
+        public object Load()
         {
             Initialize();
             return CreateRibbonExtensibilityObject();
@@ -84,6 +85,15 @@ namespace Microsoft.Office.Tools
                 VisibleChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+    }
+
+    /// <summary>What Office hands to a ribbon callback: the control's id. Office's object, kept here for
+    /// the stand-in host because the add-in's embedded IRibbonControl can't be named from another assembly.</summary>
+    public class HostRibbonControl : IRibbonControl
+    {
+        public HostRibbonControl(string id) { Id = id; }
+
+        public string Id { get; private set; }
     }
 
     public class CustomTaskPaneCollection : IEnumerable<CustomTaskPane>
