@@ -58,10 +58,9 @@ namespace TravelCharge_AppSelect
                 listRange.Add(range);
             }
 
-            // Start cell is the top-left of all selected areas, but capped at row 10 and column
-            // 10: a selection at J20 or below still starts at row 10, column 10.
-            int indexStartColumn = 10;
-            int indexStartRow = 10;
+            // Start cell is the top-left of all selected areas.
+            int indexStartColumn = int.MaxValue;
+            int indexStartRow = int.MaxValue;
             foreach (Range elem in listRange)
             {
                 // Row and column are minimised independently, so with areas at B5 and D2 the start

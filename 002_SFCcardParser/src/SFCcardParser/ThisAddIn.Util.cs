@@ -44,10 +44,9 @@ namespace SFCcardParser
 
                 sw3.Start();
                 var sheet = workbook.GetSheetAt(0);
-                // Data rows start at index 2, so the first two rows are treated as headers. The
-                // bound is exclusive of LastRowNum, which is zero-based, so the last row of the
-                // sheet is never read.
-                for (int rowCursor = 2; rowCursor < sheet.LastRowNum; ++rowCursor)
+                // Data rows start at index 2, so the first two rows are treated as headers.
+                // LastRowNum is the zero-based index of the last row, which is read too.
+                for (int rowCursor = 2; rowCursor <= sheet.LastRowNum; ++rowCursor)
                 {
                     var elem = new SFStationElem { };
 
