@@ -148,6 +148,33 @@ namespace TravelCharge.Tests
             Pump(200);
         }
 
+        /// <summary>When the next file dialog opens, types the path into its file name box and opens it.</summary>
+        public void ChooseFileInNextDialog(string path)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Window && f.AcceptButton != null).ToList())
+                {
+                    var fileName = AllControls(form).OfType<ComboBox>().FirstOrDefault(c => c.Text == "StationCode.xlsx");
+                    if (fileName == null) continue;
+                    timer.Stop();
+                    fileName.Text = path;
+                    form.AcceptButton.PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in AllControls(child)) yield return grandChild;
+            }
+        }
+
         public static void Pump(int milliseconds)
         {
             var watch = Stopwatch.StartNew();
@@ -200,6 +227,11 @@ namespace TravelCharge.Tests
         public static string Purchase(DateTime date, int balance, int serial)
         {
             return Make(0xC7, 0x46, date, 0, 0, 0, 0, balance, serial, 0);
+        }
+
+        public static byte[] Bytes(string block)
+        {
+            return block.Split('-').Select(h => Convert.ToByte(h, 16)).ToArray();
         }
 
         public static string Make(byte device, byte usage, DateTime date, byte inLine, byte inStation, byte outLine, byte outStation, int balance, int serial, byte areas)

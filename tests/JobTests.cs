@@ -262,5 +262,39 @@ namespace TravelCharge.Tests
                 Assert.True(run.Find<CheckBox>("checkBoxReaderCheck_OnLogTab").Checked);
             }
         }
+
+        [Fact]
+        public void StationData_ImportedNamesInRowsShortNamesWhenChosenClearRemovesFiles()
+        {
+            using (var folder = new WorkFolder())
+            using (var run = new HostRun("Outlook"))
+            {
+                // In the temp folder, which stays: Mono's file dialog hangs when the folder it last
+                // opened is gone.
+                string xlsx = StationTable.Write(Path.GetTempPath());
+                folder.PutCard(Block.Idm, TwoRides);
+                run.ShowPane();
+                run.Click("radioButtonUseStationCodeTable_OnSettingTab");
+                run.ChooseFileInNextDialog(xlsx);
+                run.Click("buttonImportStationCodeExcel_OnSettingTab");
+                HostRun.PumpUntil(() => run.Log.Contains("駅名データの確保に成功しました。"));
+
+                run.ReadCard();
+                var row = run.Grid.Rows[0].Cells;
+                Assert.Equal(new object[] { "東日本旅客鉄道(JR東日本）", "東京", "東京地下鉄（東京メトロ）", "銀座" },
+                    new[] { row["InCompanyName"].Value, row["InStationName"].Value, row["OutCompanyName"].Value, row["OutStationName"].Value });
+
+                run.Click("checkBoxUsingAbbrCompanyName_OnSettingTab");
+                run.ReadCard();
+                row = run.Grid.Rows[0].Cells;
+                Assert.Equal(new object[] { "JR東日本", "東京メトロ" }, new[] { row["InCompanyName"].Value, row["OutCompanyName"].Value });
+
+                string stationFolder = Path.Combine(folder.Path, @"C:\ProgramData\ZaltaDor\TravelCharge\StationData");
+                Assert.Equal(4, Directory.GetFiles(stationFolder).Length);
+                run.Click("buttonClearStationCodeExcel_OnSettingTab");
+                Assert.Empty(Directory.GetFiles(stationFolder));
+                Assert.False(run.Find<CheckBox>("checkBoxShowOKStateForStationCodeUse_OnSettingTab").Checked);
+            }
+        }
     }
 }
