@@ -130,7 +130,7 @@ namespace TravelCharge.Tests
         }
 
         [Fact]
-        public void GridCheckBox_SavesFlagToCardFileAndCardTabShowsItAgain()
+        public void GridCheckBox_SavesFlagToCardFileAndItComesBackFromTheFile()
         {
             using (var folder = new WorkFolder())
             {
@@ -147,6 +147,12 @@ namespace TravelCharge.Tests
                     run.SelectCard(Block.Idm);
                     Assert.Equal(false, run.Grid.Rows[0].Cells["Private"].Value);
                     Assert.Equal(true, run.Grid.Rows[1].Cells["Private"].Value);
+
+                    // A newer ride has pushed the flagged one off the card: the merge brings it back from the file.
+                    folder.PutCard(Block.Idm, Block.Ride(new DateTime(2026, 12, 4), 0x01, 0x02, 0x03, 0x04, 600, 0x13), TwoRides[0]);
+                    run.Click("radioButtonCardDataAndHistoryData_OnSettingTab");
+                    run.ReadCard();
+                    Assert.Equal(new object[] { false, false, true }, run.Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Private"].Value));
                 }
             }
         }
