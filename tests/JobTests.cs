@@ -248,6 +248,8 @@ namespace TravelCharge.Tests
                 Assert.Contains("入場駅:0x06 出場駅:0x08", run.Log);
 
                 var menu = run.Grid.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToList();
+                run.Grid.ContextMenuStrip.Items[0].PerformClick();
+                HostRun.PumpUntil(() => run.Log.Contains("コンテキストメニュー" + menu[0] + "が押されました。1行目で押されました。"));
                 var address = new MenuItemForGridView().GetSearchAddress(menu[0], "0x06", "0x08");
                 Assert.Equal("https://www.google.com/maps/dir/?api=1&origin=0x06&destination=0x08&travelmode=transit", address);
                 Assert.StartsWith("https://transit.yahoo.co.jp/search/result?from=0x06&to=0x08", new MenuItemForGridView().GetSearchAddress(menu[1], "0x06", "0x08"));
