@@ -151,6 +151,8 @@ namespace TravelCharge.Tests
         /// <summary>When the next file dialog opens, types the path into its file name box and opens it.</summary>
         public void ChooseFileInNextDialog(string path)
         {
+            // Mono's file dialog hangs when the folder it remembers is gone, as an earlier test's work folder is.
+            File.Delete(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".mono", "mwf_config"));
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {

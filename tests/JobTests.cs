@@ -277,9 +277,7 @@ namespace TravelCharge.Tests
             using (var folder = new WorkFolder())
             using (var run = new HostRun("Outlook"))
             {
-                // In the temp folder, which stays: Mono's file dialog hangs when the folder it last
-                // opened is gone.
-                string xlsx = StationTable.Write(Path.GetTempPath());
+                string xlsx = StationTable.Write(folder.Path);
                 folder.PutCard(Block.Idm, TwoRides);
                 run.ShowPane();
                 run.Click("radioButtonUseStationCodeTable_OnSettingTab");
