@@ -63,6 +63,10 @@ namespace TravelCharge.Tests
                 Assert.Equal(200, run.Grid.Rows[0].Cells["Charge"].Value);
                 Assert.Equal(800, run.Grid.Rows[0].Cells["RemainingAmount"].Value);
                 Assert.Equal(Block.Idm, run.Find<ListView>("listViewForCardHistory_OnCardTab").Items[0].Text);
+
+                // Selecting the card just read, not yet saved, shows its rides once.
+                run.SelectCard(Block.Idm);
+                Assert.Equal(2, run.Grid.Rows.Count);
             }
         }
 

@@ -528,7 +528,16 @@ namespace TravelCharge
             //２Fへ表示するデータ
             try
             {
-                // Only a card held in _cardsData replaces the lists with its saved history.
+                // The rebuild below appends to _listShowdata, so it is cleared for every card.
+                if (_listShowdata != null)
+                {
+                    if (_listShowdata.Count != 0)
+                    {
+                        _listShowdata.Clear();
+                    }
+                }
+
+                // Only a card held in _cardsData replaces _listHistory with its saved history.
                 if (_cardsData.ContainsKey(item.Text))
                 {
                     if (_listHistory != null)
@@ -536,14 +545,6 @@ namespace TravelCharge
                         if (_listHistory.Count != 0)
                         {
                             _listHistory.Clear();
-                        }
-                    }
-
-                    if (_listShowdata != null)
-                    {
-                        if (_listShowdata.Count != 0)
-                        {
-                            _listShowdata.Clear();
                         }
                     }
 
@@ -1774,7 +1775,7 @@ namespace TravelCharge
                 if (_listHistory != null)
                 {
                     // This method only appends to _listShowdata and never clears it, so callers
-                    // clear both lists before calling it. Otherwise the previous rows stay in
+                    // clear _listShowdata before calling it. Otherwise the previous rows stay in
                     // front of the new ones.
                     if (_listHistory.Count != 0)
                     {
