@@ -610,8 +610,8 @@ namespace SFCcardParser
         }
         /// <summary>
         /// Returns null, not an empty list, when nothing matches. Files are searched in subfolders
-        /// as well, but each match is checked as a direct child of folderPath. The first match
-        /// missing there stops the whole loop, so later files are not collected.
+        /// as well, but each match is checked as a direct child of folderPath. A match missing
+        /// there is skipped, and the later files are still collected.
         /// </summary>
         public static List<string> GetFileNames(string folderPath)
         {
@@ -643,7 +643,7 @@ namespace SFCcardParser
                     string filepath = Path.Combine(folderPath, filename + ".xml");
                     if (File.Exists(filepath) == false)
                     {
-                        break;
+                        continue;
                     }
                     if (UIDstrList == null)
                     {
