@@ -1658,8 +1658,8 @@ namespace TravelCharge
             try
             {
                 // The merge with the saved file runs only when the setting asks for card plus past
-                // history and _cardsData holds this card. _cardsData gains entries only in
-                // LoadCardDataDict.
+                // history and _cardsData holds this card. _cardsData gains entries in
+                // LoadCardDataDict and whenever a card's file is saved.
                 if (radioButtonCardDataAndHistoryData_OnSettingTab.Checked)
                 {
                     if (_cardsData.ContainsKey(_curCardID))
@@ -1741,6 +1741,9 @@ namespace TravelCharge
                         var savePathTemp = Path.Combine(saveFilePathCardData, _curCardID + ".xml");
                         // This overwrites the card's existing file, if any, with the current list.
                         SerializeUtil.Serialize<CardHistory>(savePathTemp, cardHistory);
+                        // The card tab shows, renames and saves the card from _cardsData, which now
+                        // holds what the file holds.
+                        _cardsData[_curCardID] = cardHistory;
 
                         SetTextToLog(textBoxForLog_OnLogTab, savePathTemp + "にてファイルを保存しました。");
                     }
@@ -2030,6 +2033,7 @@ namespace TravelCharge
                     // so the ID format must stay the same between save and load.
                     var savePathTemp = Path.Combine(saveFilePathCardData, _curCardID + ".xml");
                     SerializeUtil.Serialize<CardHistory>(savePathTemp, cardHistory);
+                    _cardsData[_curCardID] = cardHistory;
 
                     SetTextToLog_NoInvoke(textBoxForLog_OnLogTab, savePathTemp + "にてファイルを保存しました。");
                 }
@@ -2099,6 +2103,7 @@ namespace TravelCharge
                 {
                     var savePathTemp = Path.Combine(saveFilePathCardData, _curCardID + ".xml");
                     SerializeUtil.Serialize<CardHistory>(savePathTemp, cardHistory);
+                    _cardsData[_curCardID] = cardHistory;
 
                     SetTextToLog_NoInvoke(textBoxForLog_OnLogTab, savePathTemp + "にてファイルを保存しました。");
                 }
@@ -2155,6 +2160,7 @@ namespace TravelCharge
                 {
                     var savePathTemp = Path.Combine(saveFilePathCardData, _curCardID + ".xml");
                     SerializeUtil.Serialize<CardHistory>(savePathTemp, cardHistory);
+                    _cardsData[_curCardID] = cardHistory;
 
                     SetTextToLog_NoInvoke(textBoxForLog_OnLogTab, savePathTemp + "にてファイルを保存しました。");
                 }
