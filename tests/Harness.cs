@@ -144,7 +144,9 @@ namespace TravelCharge.Tests
             var tabs = Find<TabControl>("tabControlForCardReader");
             tabs.SelectedTab = Find<TabPage>("tabPage3_Card");
             Pump(50);
-            Find<ListView>("listViewForCardHistory_OnCardTab").Items.Cast<ListViewItem>().Single(i => i.Text == idm).Selected = true;
+            var list = Find<ListView>("listViewForCardHistory_OnCardTab");
+            list.SelectedItems.Clear();
+            list.Items.Cast<ListViewItem>().Single(i => i.Text == idm).Selected = true;
             Pump(200);
         }
 

@@ -194,6 +194,51 @@ namespace TravelCharge.Tests
         }
 
         [Fact]
+        public void CardTab_CardSavedByReadIsRenamedShownAndTickedFromItsFile()
+        {
+            const string otherIdm = "02-2E-3A-4B-5C-6D-7E-8F", unsavedIdm = "03-2E-3A-4B-5C-6D-7E-8F";
+            using (var folder = new WorkFolder())
+            using (var run = new HostRun("Outlook"))
+            {
+                string cardFile = Path.Combine(folder.CardDataFolder, Block.Idm + ".xml");
+                folder.PutCard(Block.Idm, TwoRides);
+                run.ShowPane();
+                run.Click("checkBoxAutoSaveCardHistory_OnSettingTab");
+                run.ReadCard();
+
+                run.SelectCard(Block.Idm);
+                run.Find<TextBox>("textBox_CardName_OnCardTab").Text = "出張用";
+                Assert.Contains("<NickName>出張用</NickName>", File.ReadAllText(cardFile));
+
+                // A newer ride read and saved is shown on the card tab, and a tick keeps it in the file.
+                folder.PutCard(Block.Idm, new[] { Block.Ride(new DateTime(2026, 12, 4), 0x01, 0x02, 0x03, 0x04, 600, 0x13) }.Concat(TwoRides).ToArray());
+                run.ReadCard();
+                run.SelectCard(Block.Idm);
+                Assert.Equal(3, run.Grid.Rows.Count);
+                run.TickCheckBox(0, "Private");
+                Assert.Contains("<HistoryIndex>19</HistoryIndex>", File.ReadAllText(cardFile));
+
+                // Another card read while this one is selected is saved without this one's name.
+                folder.PutCard(otherIdm, TwoRides);
+                run.ReadCard();
+                Assert.DoesNotContain("出張用", File.ReadAllText(Path.Combine(folder.CardDataFolder, otherIdm + ".xml")));
+                run.SelectCard(Block.Idm);
+                Assert.Equal(true, run.Grid.Rows[0].Cells["Private"].Value);
+
+                // A card read without saving shows none of another card's rides once that card was shown.
+                run.Click("checkBoxAutoSaveCardHistory_OnSettingTab");
+                folder.PutCard(unsavedIdm, TwoRides[0]);
+                run.ReadCard();
+                run.SelectCard(Block.Idm);
+                run.SelectCard(unsavedIdm);
+                Assert.Empty(run.Grid.Rows);
+                run.Find<TextBox>("textBox_CardName_OnCardTab").Text = "私用";
+                HostRun.Pump(50);
+                Assert.DoesNotContain("名前変更でエラー", run.Log);
+            }
+        }
+
+        [Fact]
         public void Settings_WrittenWhenPaneIsDisposedAndReadAtNextLoad()
         {
             using (var folder = new WorkFolder())

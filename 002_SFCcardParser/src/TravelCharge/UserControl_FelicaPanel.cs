@@ -1657,6 +1657,10 @@ namespace TravelCharge
             var curCardName_TEMP = string.Empty;
             try
             {
+                // The saves below name the card just read: its saved nickname, or none for a card
+                // not held in _cardsData, never the name of the card selected before the read.
+                _curCardName = _cardsData.ContainsKey(_curCardID) ? _cardsData[_curCardID].NickName : string.Empty;
+
                 // The merge with the saved file runs only when the setting asks for card plus past
                 // history and _cardsData holds this card. _cardsData gains entries in
                 // LoadCardDataDict and whenever a card's file is saved.
