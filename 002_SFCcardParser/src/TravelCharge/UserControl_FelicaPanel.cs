@@ -521,6 +521,8 @@ namespace TravelCharge
 
             //取得用変数にセット
             string curCardName_TEMP = _curCardName;
+            // _listHistory holds the rides of this card, the one shown until now.
+            string shownCardID = _curCardID;
             // From here on, later edits and saves go to this card's file.
             _curCardID = item.Text;
 
@@ -562,6 +564,12 @@ namespace TravelCharge
 
                     _listHistory = _listHistory_TEMP;
 
+                }
+                else if (item.Text != shownCardID)
+                {
+                    // A card read and not saved has no rides left to show once another card was
+                    // shown, and none of that card's may be shown or saved under this one.
+                    _listHistory.Clear();
                 }
 
                 SetTextToLog(textBoxForLog_OnLogTab, "カード選択後、DataGridViewへのデータ作成に成功しました。");
