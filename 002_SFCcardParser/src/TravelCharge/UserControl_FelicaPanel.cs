@@ -625,10 +625,10 @@ namespace TravelCharge
             //名前変更してデータを内部変更
             try
             {
-                _cardsData[item.Text].NickName = _curCardName;
-
                 if (_cardsData.ContainsKey(item.Text))
                 {
+                    _cardsData[item.Text].NickName = _curCardName;
+
                     //ファイル作成
                     string pathTemp = Path.Combine(saveFilePathCardData, item.Text + ".xml");
 
