@@ -244,12 +244,10 @@ namespace TravelCharge
             if (_setting.UsingStationAndCompanyName)
             {
                 //非同期駅情報
-                Task.Run(async () =>
-                {
-                    // This runs on a thread-pool thread and is not awaited, so Load carries on at
-                    // once. Card data may appear before station names are ready.
-                    await LoadStationData_NoInvoke();
-                });
+                // This starts on the UI thread and is not awaited, so Load carries on at once; the
+                // load resumes on the UI thread, which alone sets the log, the OK check box and
+                // _stations. Card data may appear before station names are ready.
+                LoadStationData_NoInvoke();
             }
 
 
