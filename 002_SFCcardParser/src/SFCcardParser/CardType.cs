@@ -80,6 +80,7 @@ namespace SFCcardParser
             _cardTypePureStr = SFCardUtil.GetCardTypeName_008B(_cardTypePure);
             // Only areas 0 to 3 have names; any other low nibble becomes "Unkown".
             _lastPaymentAreaStr = SFCardUtil.GetAreaCodeName(_lastPaymentArea);
+            _cardTypeStr = "0x" + _cardType.ToString("X2");
             _cardTypePure_Hex_Str = "0x" + _cardTypePure.ToString("X2");
             _lastPaymentArea_Hex_Str = "0x" + _lastPaymentArea.ToString("X2");
             // Bytes 11-12 are read little-endian, just as the gate record's balance is.
