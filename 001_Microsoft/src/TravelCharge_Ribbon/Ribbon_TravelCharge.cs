@@ -67,7 +67,7 @@ namespace TravelCharge_Ribbon
                 }
                 else
                 {
-                    _myPane.Visible = true;
+                    _myPane.Visible = false;
                 }
             }
             catch (Exception ex)

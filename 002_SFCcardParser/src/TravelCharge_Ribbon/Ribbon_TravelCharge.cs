@@ -55,15 +55,14 @@ namespace TravelCharge_Ribbon
                     return;
                 }
 
-                // Both branches set Visible to true, so the button only ever shows the pane and
-                // never hides it.
+                // The button shows a hidden pane and hides a shown one.
                 if (_myPane.Visible == false)
                 {
                     _myPane.Visible = true;
                 }
                 else
                 {
-                    _myPane.Visible = true;
+                    _myPane.Visible = false;
                 }
             }
             catch (System.Exception ee)
