@@ -1602,6 +1602,10 @@ namespace TravelCharge
 
                                 SetTextToLog(textBoxForLog_OnLogTab, "Read Binary ....");
 
+                                // A new buffer for each block: a short error reply leaves no bytes
+                                // of the block before in it, and the queued log of that block still
+                                // reads its own bytes.
+                                receiveBuffer = new byte[256];
                                 var commandBinary = readBinaryAPDU.ToArray();
 
                                 var bytesReceived2 = rfidReader.Transmit(
