@@ -1662,6 +1662,16 @@ namespace TravelCharge
                 SetTextToLog(textBoxForLog_OnLogTab, "カードの読み込み関数でエラーが発生しました。\r\n" + ex.Message + "\r\n");
             }
 
+            // With no card ID read, as with no card on the reader, there is no card to list or save.
+            if (_curCardID == string.Empty)
+            {
+                SetTextToLog(textBoxForLog_OnLogTab, "Suicaカード 読み取り関数終了\r\n");
+
+                SetLogBarsOnLog(textBoxForLog_OnLogTab);
+
+                return;
+            }
+
             //履歴データ カードデータとファイル履歴の統合
             // >> 履歴データをリストからDataGridViewへ転送 
             var curCardName_TEMP = string.Empty;
