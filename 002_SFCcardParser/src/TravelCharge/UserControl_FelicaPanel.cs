@@ -276,8 +276,7 @@ namespace TravelCharge
         /// </summary>
         private void CheckDataFolder()
         {
-            // Each folder is checked in turn. An exception ends the remaining checks without a log
-            // line.
+            // Each folder is checked in turn. An exception ends the remaining checks and is logged.
             try
             {
                 if (TravelCharge_CommonUtility.CheckAndMakeProgramDataFolder())
@@ -319,6 +318,7 @@ namespace TravelCharge
             catch (Exception ex)
             {
                 var err = ex.Message;
+                textBoxForLog_OnLogTab.Text += GetYMDTime() + "初期化 データフォルダの確認でエラーが発生しました。" + err + "\r\n";
                 return;
             }
             
