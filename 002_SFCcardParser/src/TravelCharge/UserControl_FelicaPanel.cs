@@ -1351,7 +1351,7 @@ namespace TravelCharge
                 if (pathLoc.Contains(userFolderLoc) && docFolderLoc.Contains(userFolderLoc))
                 {
                     downloadPath = pathLoc;
-                    var tempPathForDownload = pathLoc;
+                    var tempPathForDownload = pathLoc + "Downloads\\";
 
 
                     if (Directory.Exists(tempPathForDownload))
@@ -1361,8 +1361,8 @@ namespace TravelCharge
                     }
                     else
                     {
-                        // This falls back to the desktop folder when the expected layout is not
-                        // found.
+                        // This falls back to the desktop folder when there is no Downloads
+                        // folder.
                         downloadPath = pathDeskSp;
                     }
                 }
