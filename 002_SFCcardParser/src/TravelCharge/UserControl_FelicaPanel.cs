@@ -2592,6 +2592,8 @@ namespace TravelCharge
 
                         //ここまで来ていったん成功して、エクセルの読み込みまで終ってると判断すする
                         //一度非同期で読み込んでしまいます。コンフィグにおける読み込み操作
+                        // The data loaded before this import is let go, so the load reads the new files.
+                        _stations = null;
                         await LoadStationData();
 
                         if (resConvert)
