@@ -37,7 +37,7 @@ namespace TravelCharge_Ribbon
             _myPane = myPane;
         }
 
-        //  4-2 旅費精算ボタンが押されたかどうか
+        //  旅費精算ボタンが押されたかどうか
         public void ReadCard_OnClicked(IRibbonControl control)
         {
             try
@@ -85,7 +85,7 @@ namespace TravelCharge_Ribbon
             }
         }
 
-        //  4-3 インフォメーションボタンが押されたかどうか
+        //  インフォメーションボタンが押されたかどうか
         public void ClickInformationButton(IRibbonControl control)
         {
             TravelCharge_AboutBox.AboutBox_TravelCharge aboutBox = new TravelCharge_AboutBox.AboutBox_TravelCharge();
