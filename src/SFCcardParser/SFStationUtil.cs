@@ -1044,7 +1044,7 @@ namespace SFCcardParser
     /// </summary>
     public static class AbbrevationCompany
     {
-        static string[] stationList = {
+        static string[] companyList = {
               "北海道旅客鉄道(JR北海道）"
             , "東日本旅客鉄道(JR東日本）"
             , "東海旅客鉄道（JR東海）"
@@ -1244,11 +1244,11 @@ namespace SFCcardParser
 
         // "(" を検索し、略称を抽出
         // ただし、略称が抽出できない場合も存在する。
-        public static Tuple<bool, string> GetAbbrStationName(string fullName)
+        public static Tuple<bool, string> GetAbbrCompanyName(string fullName)
         {
             // The test is that the table entry contains the given name, so the first entry that
             // holds the text wins. An empty fullName matches the first entry.
-            foreach (var line in stationList)
+            foreach (var line in companyList)
             {
                 if (line.Contains(fullName))
                 {

@@ -54,7 +54,7 @@ namespace SFCcardParser
         {
             if (entry)
             {
-                Tuple<bool, string> abbrIn = AbbrevationCompany.GetAbbrStationName(InCompanyName);
+                Tuple<bool, string> abbrIn = AbbrevationCompany.GetAbbrCompanyName(InCompanyName);
                 if (abbrIn.Item1)
                 {
                     InCompanyName = abbrIn.Item2;
@@ -63,7 +63,7 @@ namespace SFCcardParser
 
             if (exit)
             {
-                Tuple<bool, string> abbrOut = AbbrevationCompany.GetAbbrStationName(OutCompanyName);
+                Tuple<bool, string> abbrOut = AbbrevationCompany.GetAbbrCompanyName(OutCompanyName);
                 if (abbrOut.Item1)
                 {
                     OutCompanyName = abbrOut.Item2;
