@@ -12,32 +12,32 @@ namespace SFCcardParser
         {
             // A null list yields an empty body rather than an empty table.
             if (listShowData == null) return string.Empty;
-            string back = string.Empty;
-            back += "<html>";
-            back += "<body>";
-            back += "<table border=\"1\" cellpadding=\"5\" cellspacing=\"0\">";
+            string strResHtml = string.Empty;
+            strResHtml += "<html>";
+            strResHtml += "<body>";
+            strResHtml += "<table border=\"1\" cellpadding=\"5\" cellspacing=\"0\">";
 
-            back += "<caption>";
-            back += "旅費精算アドイン(Travel Charge Addin)読み取り結果";
-            back += "</caption>";
+            strResHtml += "<caption>";
+            strResHtml += "旅費精算アドイン(Travel Charge Addin)読み取り結果";
+            strResHtml += "</caption>";
 
             // ヘッダ作成
-            back += MakeHtml_Heder();
+            strResHtml += MakeHtml_Heder();
 
             // 行   foreach
             foreach (ShowData090F item in listShowData)
             {
                 // Field values are appended as-is without HTML escaping, so station or company
                 // names containing markup characters end up in the markup.
-                back += MakeHtml_Row(item);
+                strResHtml += MakeHtml_Row(item);
             }
 
 
-            back += "</table>";
-            back += "</body>";
-            back += "</html>";
+            strResHtml += "</table>";
+            strResHtml += "</body>";
+            strResHtml += "</html>";
 
-            return back;
+            return strResHtml;
         }
 
         /// <summary>
@@ -46,8 +46,8 @@ namespace SFCcardParser
         /// </summary>
         private static string MakeHtml_Heder()
         {
-            string back = string.Empty;
-            back += "<tr>" +
+            string strResHtml = string.Empty;
+            strResHtml += "<tr>" +
                 "<th>" + "申請済み" + "</th>" +
                 "<th>" + "使用年月日" + "</th>" +
                 "<th>" + "入場会社" + "</th>" +
@@ -60,63 +60,63 @@ namespace SFCcardParser
                 "<th>" + "プライベート" + "</th>" +
         "</tr>";
 
-            return back;
+            return strResHtml;
         }
 
         private static string MakeHtml_Row(ShowData090F elem)
         {
-            string back = string.Empty;
-            back += "<tr>";
+            string strResHtml = string.Empty;
+            strResHtml += "<tr>";
 
             // 使用年月日　入場・出場会社名　入場・出場駅略称　運賃欄使用可否　運賃　残額　プライベート
-            back += "<td>";
+            strResHtml += "<td>";
             // Claimed status and the private flag are written as text in both states, so every row
             // fills all ten cells.
-            if (elem.Application) back += "申請済み";
-            else back += "未申請";
-            back += "</td>";
+            if (elem.Application) strResHtml += "申請済み";
+            else strResHtml += "未申請";
+            strResHtml += "</td>";
 
-            back += "<td>";
-            back += elem.UseDateTime;
-            back += "</td>";
+            strResHtml += "<td>";
+            strResHtml += elem.UseDateTime;
+            strResHtml += "</td>";
 
-            back += "<td>";
-            back += elem.InCompanyName;
-            back += "</td>";
+            strResHtml += "<td>";
+            strResHtml += elem.InCompanyName;
+            strResHtml += "</td>";
 
-            back += "<td>";
-            back += elem.InStationName;
-            back += "</td>";
+            strResHtml += "<td>";
+            strResHtml += elem.InStationName;
+            strResHtml += "</td>";
 
-            back += "<td>";
-            back += elem.OutCompanyName;
-            back += "</td>";
+            strResHtml += "<td>";
+            strResHtml += elem.OutCompanyName;
+            strResHtml += "</td>";
 
-            back += "<td>";
-            back += elem.OutStationName;
-            back += "</td>";
+            strResHtml += "<td>";
+            strResHtml += elem.OutStationName;
+            strResHtml += "</td>";
 
-            back += "<td>";
+            strResHtml += "<td>";
             // When EnableChargeCalc is false the cell is left empty, which still keeps the column
             // count aligned.
-            if (elem.EnableChargeCalc) back += "運賃欄使用可能";
-            else back += "";
-            back += "</td>";
+            if (elem.EnableChargeCalc) strResHtml += "運賃欄使用可能";
+            else strResHtml += "";
+            strResHtml += "</td>";
 
-            back += "<td>";
-            back += elem.Charge.ToString();
-            back += "</td>";
+            strResHtml += "<td>";
+            strResHtml += elem.Charge.ToString();
+            strResHtml += "</td>";
 
-            back += "<td>";
-            back += elem.RemainingAmount.ToString();
-            back += "</td>";
+            strResHtml += "<td>";
+            strResHtml += elem.RemainingAmount.ToString();
+            strResHtml += "</td>";
 
-            back += "<td>";
-            if (elem.Private) back += "プライベート使用";
-            else back += "プライベート使用ではない";
-            back += "</td>";
-            back += "</tr>";
-            return back;
+            strResHtml += "<td>";
+            if (elem.Private) strResHtml += "プライベート使用";
+            else strResHtml += "プライベート使用ではない";
+            strResHtml += "</td>";
+            strResHtml += "</tr>";
+            return strResHtml;
         }
     }
 }

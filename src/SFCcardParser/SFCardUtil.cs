@@ -479,21 +479,21 @@ namespace SFCcardParser
                     if ((list[i].DeviceCode != SFCardUtil.Device_MerchandisingAndTaxi1)
                         && (list[i].DeviceCode != SFCardUtil.Device_MerchandisingAndTaxi2))
                     {
-                        byte ioin1 = list[i].AreaCodeIn_Raw;
-                        byte sc1 = list[i].StationCodeIn_Line;
-                        byte sc1_2 = list[i].StationCodeIn_Station;
+                        byte inArea = list[i].AreaCodeIn_Raw;
+                        byte inLine = list[i].StationCodeIn_Line;
+                        byte inStation = list[i].StationCodeIn_Station;
 
-                        byte ioout1 = list[i].AreaCodeOut_Raw;
-                        byte sc2 = list[i].StationCodeOut_Line;
-                        byte sc2_2 = list[i].StationCodeOut_Station;
+                        byte outArea = list[i].AreaCodeOut_Raw;
+                        byte outLine = list[i].StationCodeOut_Line;
+                        byte outStation = list[i].StationCodeOut_Station;
 
-                        SFStationElem elem1 = stations.SearchStation(ioin1, sc1, sc1_2);
-                        SFStationElem elem2 = stations.SearchStation(ioout1, sc2, sc2_2);
+                        SFStationElem inElem = stations.SearchStation(inArea, inLine, inStation);
+                        SFStationElem outElem = stations.SearchStation(outArea, outLine, outStation);
 
                         // 最後に代入
                         list[i].AdditionalUserData.SetData(
-                            elem1.Station, elem1.Line, elem1.Company,
-                            elem2.Station, elem2.Line, elem2.Company,
+                            inElem.Station, inElem.Line, inElem.Company,
+                            outElem.Station, outElem.Line, outElem.Company,
                             index: list[i].HistoryIndex
                             );
                     }

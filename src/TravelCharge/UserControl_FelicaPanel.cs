@@ -429,15 +429,15 @@ namespace TravelCharge
         {
             // _grdViewSelectedIndex is the row last right-clicked, not the row last left-clicked.
             // A right-click on a header leaves it unchanged.
-            ToolStripMenuItem des = (ToolStripMenuItem)sender;
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
 
-            var messageInLog = "コンテキストメニュー" + des.Text + "が押されました。" + _grdViewSelectedIndex.ToString() + "行目で押されました。";
+            var messageInLog = "コンテキストメニュー" + menuItem.Text + "が押されました。" + _grdViewSelectedIndex.ToString() + "行目で押されました。";
             SetTextToLog(textBoxForLog_OnLogTab, messageInLog);
 
             try
             {
                 // Process.Start opens the returned address with the program associated with it.
-                Process.Start(_menuItemManager.GetSearchAddress(des.Text, _listShowdata[_grdViewSelectedIndex].InStationName, _listShowdata[_grdViewSelectedIndex].OutStationName));
+                Process.Start(_menuItemManager.GetSearchAddress(menuItem.Text, _listShowdata[_grdViewSelectedIndex].InStationName, _listShowdata[_grdViewSelectedIndex].OutStationName));
             }
             catch (Exception ex)
             {

@@ -65,11 +65,11 @@ namespace TravelCharge_Ribbon
                     _myPane.Visible = false;
                 }
             }
-            catch (System.Exception ee)
+            catch (System.Exception ex)
             {
                 // Any exception, including an unset pane, is swallowed and the click silently does
                 // nothing.
-                string fff = ee.Message;
+                string error = ex.Message;
             }
         }
 
