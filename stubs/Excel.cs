@@ -13,7 +13,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             Caption = "Book1 - Excel";
             ActiveSheet = new Worksheet(this);
-            Selection = new Range(ActiveSheet, 1, 1, 1, 1);
+            Selection = new Range(ActiveSheet, 1, 1);
         }
 
         public string Caption { get; set; }
@@ -26,7 +26,7 @@ namespace Microsoft.Office.Interop.Excel
         internal Worksheet(Application application)
         {
             Application = application;
-            Cells = new Range(this, 1, 1, 1048576, 16384);
+            Cells = new Range(this, 1, 1);
         }
 
         public Application Application { get; private set; }
@@ -39,16 +39,11 @@ namespace Microsoft.Office.Interop.Excel
     public class Range
     {
         private readonly Worksheet _sheet;
-        private readonly int _rowCount;
-        private readonly int _columnCount;
-
-        internal Range(Worksheet sheet, int row, int column, int rowCount, int columnCount)
+        internal Range(Worksheet sheet, int row, int column)
         {
             _sheet = sheet;
             Row = row;
             Column = column;
-            _rowCount = rowCount;
-            _columnCount = columnCount;
         }
 
         public int Row { get; private set; }
@@ -57,34 +52,11 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Reading gives the cell at (row, column) counted from this range's corner; writing sets its value.</summary>
         public dynamic this[object row, object column]
         {
-            get { return new Range(_sheet, Row + Convert.ToInt32(row) - 1, Column + Convert.ToInt32(column) - 1, 1, 1); }
+            get { return new Range(_sheet, Row + Convert.ToInt32(row) - 1, Column + Convert.ToInt32(column) - 1); }
             set { _sheet.Values[Tuple.Create(Row + Convert.ToInt32(row) - 1, Column + Convert.ToInt32(column) - 1)] = value; }
         }
 
         public Areas Areas { get { return new Areas(new[] { this }); } }
-
-        /// <summary>The range grown while a filled cell touches its edge.</summary>
-        public Range CurrentRegion
-        {
-            get
-            {
-                int top = Row, left = Column, bottom = Row + _rowCount - 1, right = Column + _columnCount - 1;
-                bool grown = true;
-                while (grown)
-                {
-                    grown = false;
-                    foreach (var cell in _sheet.Values.Keys)
-                    {
-                        if (cell.Item1 < top - 1 || cell.Item1 > bottom + 1 || cell.Item2 < left - 1 || cell.Item2 > right + 1) continue;
-                        if (cell.Item1 < top) { top = cell.Item1; grown = true; }
-                        if (cell.Item1 > bottom) { bottom = cell.Item1; grown = true; }
-                        if (cell.Item2 < left) { left = cell.Item2; grown = true; }
-                        if (cell.Item2 > right) { right = cell.Item2; grown = true; }
-                    }
-                }
-                return new Range(_sheet, top, left, bottom - top + 1, right - left + 1);
-            }
-        }
 
         public object Select()
         {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using _App = Microsoft.Office.Interop.Excel;
 using _Excel = Microsoft.Office.Interop.Excel;
 
 namespace TravelCharge_AppSelect
@@ -49,7 +48,6 @@ namespace TravelCharge_AppSelect
             // Application.
             _Excel.Application objApplication = (_Excel.Application)_appHandle;
             Worksheet activesheet = objApplication.ActiveSheet;
-            Range sheetSelectRange = activesheet.Cells.CurrentRegion;
             Areas eachSelectRange = objApplication.Selection.Areas;
             List<Range> listRange = new List<Range>();
 
