@@ -250,11 +250,11 @@ namespace SFCcardParser
         public static int GetUnitByteArray_2Byte(byte[] array)
         {
             // The value is read little-endian and ranges from 0 to 65535.
-            return (int)BitConverter.ToUInt16(array, 0); // 読み込めるデータ上限は int16 ではあるが、 符号なしなので、マジックナンバーではない。
+            return BitConverter.ToUInt16(array, 0); // 読み込めるデータ上限は int16 ではあるが、 符号なしなので、マジックナンバーではない。
         }
         public static uint GetUnitByteArray_4Byte(byte[] array)
         {
-            return (uint)BitConverter.ToUInt32(array, 0);
+            return BitConverter.ToUInt32(array, 0);
         }
         /// <summary>
         /// The layout is hours in bits 15-11, minutes in bits 10-5 and seconds in bits 4-0. Minutes

@@ -26,23 +26,17 @@ namespace SFCcardParser
         {
             var list = new List<SFStationElem>();
 
-            var sw2 = new Stopwatch();
-            var sw3 = new Stopwatch();
-
             string errorMessage = string.Empty;
 
             try
             {
                 NPOI.SS.UserModel.IWorkbook workbook = null;
 
-                sw2.Start();
                 using (FileStream fs = File.OpenRead(filePath))
                 {
                     workbook = NPOI.SS.UserModel.WorkbookFactory.Create(fs);
                 }
-                sw2.Stop();
 
-                sw3.Start();
                 var sheet = workbook.GetSheetAt(0);
                 // Data rows start at index 2, so the first two rows are treated as headers.
                 // LastRowNum is the zero-based index of the last row, which is read too.
@@ -95,7 +89,6 @@ namespace SFCcardParser
 
                     list.Add(elem);
                 }
-                sw3.Stop();
             }
             catch (Exception e)
             {

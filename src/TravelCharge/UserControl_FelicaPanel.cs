@@ -454,8 +454,6 @@ namespace TravelCharge
         /// <param name="e"></param>
         private void dataGridViewForCardData_OnHistoryTab_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
         {
-            System.Windows.Forms.DataGridView dgv = (System.Windows.Forms.DataGridView)sender;
-
             //行の番号が0以上の時（ヘッダを含まない時）
             if (e.RowIndex >= 0)
             {
@@ -1017,8 +1015,6 @@ namespace TravelCharge
         {
             try
             {
-                GetYMDTime();
-
                 // BeginInvoke queues the append on the UI thread and returns at once. It can be
                 // called from any thread once the control's handle exists.
                 txtBox.BeginInvoke(new MethodInvoker(() =>
@@ -1045,8 +1041,6 @@ namespace TravelCharge
         {
             try
             {
-                GetYMDTime();
-
                 var time = GetYMDTime();
 
                 // This writes directly, so the caller must already be on the UI thread.
@@ -1339,7 +1333,6 @@ namespace TravelCharge
             try
             {
                 var pathDeskSp = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                var pathDeskSp2 = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 var pathDocSp = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
                 var pathLoc = pathDeskSp.Replace("Desktop", "");
