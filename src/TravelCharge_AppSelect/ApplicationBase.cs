@@ -55,21 +55,21 @@ namespace TravelCharge_AppSelect
             Microsoft.Office.Interop.Outlook.Application myapp = (Microsoft.Office.Interop.Outlook.Application)_appHandle;
             // Start and End are the same instant with AllDayEvent false, so the entry has zero
             // duration at the trip date and time.
-            Microsoft.Office.Interop.Outlook._AppointmentItem application = (Microsoft.Office.Interop.Outlook._AppointmentItem)
+            Microsoft.Office.Interop.Outlook._AppointmentItem appointment = (Microsoft.Office.Interop.Outlook._AppointmentItem)
                                 myapp.CreateItem(Microsoft.Office.Interop.Outlook.OlItemType.olAppointmentItem);
 
-            application.Start = useDate; //使用開始日
-            application.End = useDate;
-            application.Location = textInOutStation;   //場所として書き込み
-            application.Body = textBody;
-            application.AllDayEvent = false;    // １日イベントかどうか
+            appointment.Start = useDate; //使用開始日
+            appointment.End = useDate;
+            appointment.Location = textInOutStation;   //場所として書き込み
+            appointment.Body = textBody;
+            appointment.AllDayEvent = false;    // １日イベントかどうか
             // textIndex is shown in brackets so entries created from several trips can be told
             // apart in the calendar.
-            application.Subject = "旅費清算 交通系カード [" + textIndex + "]";
+            appointment.Subject = "旅費清算 交通系カード [" + textIndex + "]";
             //スケジュールに追加
-            application.Save();
+            appointment.Save();
             //予定表の表示
-            application.Display(true);
+            appointment.Display(true);
         }
 
         /// <summary>
