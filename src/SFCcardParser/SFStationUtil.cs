@@ -686,7 +686,7 @@ namespace SFCcardParser
                 {
                     try
                     {
-                        _lineCodeHex = string.Format("0x{0:X2}", LineCode);
+                        _lineCodeHex = string.Format(SFCardUtil.HexOneByteFormat, LineCode);
                     }
                     catch (Exception e)
                     {
@@ -712,7 +712,7 @@ namespace SFCcardParser
                 {
                     try
                     {
-                        _stationCodeHex = string.Format("0x{0:X2}", StationCode);
+                        _stationCodeHex = string.Format(SFCardUtil.HexOneByteFormat, StationCode);
                     }
                     catch (Exception e)
                     {

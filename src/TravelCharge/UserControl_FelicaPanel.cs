@@ -18,15 +18,15 @@ namespace TravelCharge
         /// <summary>
         /// 保存フォルダパス
         /// </summary>
-        private string saveFilePathSetting = "C:\\ProgramData\\ZaltaDor\\TravelCharge\\Setting";
+        private string saveFilePathSetting = TravelCharge_CommonUtility.SettingFolderPath_Full;
         /// <summary>
         /// 保存フォルダパス
         /// </summary>
-        private string saveFilePathCardData = "C:\\ProgramData\\ZaltaDor\\TravelCharge\\CardData";
+        private string saveFilePathCardData = TravelCharge_CommonUtility.CardDataPath_Full;
         /// <summary>
         /// 保存フォルダパス
         /// </summary>
-        private string saveFilePathStationData = "C:\\ProgramData\\ZaltaDor\\TravelCharge\\StationData";
+        private string saveFilePathStationData = TravelCharge_CommonUtility.StationDataPath_Full;
 
         /// <summary>
         /// TabPageごとの表示非表示制御
